@@ -1,5 +1,8 @@
 using System.Data.Objects;
 
+[assembly: global::System.Data.Objects.DataClasses.EdmSchemaAttribute()]
+[assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("userModel", "FK_guestbook_users", "users", global::System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(mymvc.Models.users), "guestbook", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(mymvc.Models.guestbook), true)]
+
 namespace mymvc.Models {
     #region Contexts
     

@@ -1,3 +1,6 @@
+[assembly: System.Data.Objects.DataClasses.EdmSchemaAttribute()]
+[assembly: System.Data.Objects.DataClasses.EdmRelationshipAttribute("userModel", "FK_guestbook_users", "users", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(mymvc.Models.users), "guestbook", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(mymvc.Models.guestbook), true)]
+
 namespace mymvc.Models {
     public class userEntities3 : System.Data.Objects.ObjectContext {
         private System.Data.Objects.ObjectSet<guestbook> _guestbook;

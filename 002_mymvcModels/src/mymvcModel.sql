@@ -1,0 +1,12 @@
+CREATE TABLE IF NOT EXISTS "users" (
+  "id" serial PRIMARY KEY,
+  "username" text NOT NULL,
+  "password" text NOT NULL
+);
+CREATE TABLE IF NOT EXISTS "guestbook" (
+  "gb_id" serial PRIMARY KEY,
+  "user_id" int4 NOT NULL REFERENCES "users" ("id"),
+  "G_content" text NOT NULL,
+  "G_Time" timestamp,
+  "G_Img" text NOT NULL
+);
