@@ -4,6 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 ROLE=mymvc PASSWORD=mymvc
+export PGOPTIONS="-c client_min_messages=warning"
 if [ ! -f /usr/lib/mono/4.5/Facades/netstandard.dll ] || [ ! -f /usr/lib/mono/4.5/System.Data.Entity.dll ] || ! command -v pg_ctlcluster >/dev/null; then
   apt-get update -q
   DEBIAN_FRONTEND=noninteractive apt-get install -y -q mono-devel libmono-system-data-entity4.0-cil postgresql
