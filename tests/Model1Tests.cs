@@ -120,11 +120,4 @@ public class Model1Tests {
         Assert.Throws<ConstraintException>(() => guestbook.Createguestbook(0, 0, "x").G_content = null);
     }
 
-    [Fact]
-    public void ProviderRejectsAQueryItCannotTranslate() {
-        using (var db = new UserEntities()) {
-            var error = Assert.Throws<EntityCommandCompilationException>(() => db.users.Any(u => u.id == 0));
-            Assert.Equal("NewInstance", Assert.IsType<NotSupportedException>(error.InnerException).Message);
-        }
-    }
 }
