@@ -119,5 +119,4 @@ public class Model1Tests {
     public void RejectsNullInARequiredString() {
         Assert.Throws<ConstraintException>(() => guestbook.Createguestbook(0, 0, "x").G_content = null);
     }
-
 }
