@@ -6,6 +6,7 @@ using System.Data.Common;
 using System.Data.Common.CommandTrees;
 using System.Data.Metadata.Edm;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Xml;
 using Npgsql;
@@ -54,12 +55,8 @@ namespace Ef4Npgsql {
         }
 
         public override TypeUsage GetStoreType(TypeUsage edmType) {
-            switch (((PrimitiveType)edmType.EdmType).PrimitiveTypeKind) {
-                case PrimitiveTypeKind.Int32: return TypeUsage.CreateDefaultTypeUsage(StoreTypeNameToStorePrimitiveType["int4"]);
-                case PrimitiveTypeKind.String: return TypeUsage.CreateDefaultTypeUsage(StoreTypeNameToStorePrimitiveType["text"]);
-                case PrimitiveTypeKind.DateTime: return TypeUsage.CreateDefaultTypeUsage(StoreTypeNameToStorePrimitiveType["timestamp"]);
-            }
-            throw new NotSupportedException(edmType.EdmType.Name);
+            var kind = ((PrimitiveType)edmType.EdmType).PrimitiveTypeKind;
+            return TypeUsage.CreateDefaultTypeUsage(GetStoreTypes().First(t => t.PrimitiveTypeKind == kind));
         }
 
         protected override XmlReader GetDbInformation(string informationType) { throw new NotSupportedException(informationType); }

@@ -11,10 +11,7 @@ using Npgsql;
 namespace Ef4Npgsql {
     sealed class SqlGenerator {
         static readonly Dictionary<DbExpressionKind, string> Operators = new Dictionary<DbExpressionKind, string> {
-            { DbExpressionKind.Equals, " = " }, { DbExpressionKind.NotEquals, " <> " },
-            { DbExpressionKind.LessThan, " < " }, { DbExpressionKind.LessThanOrEquals, " <= " },
-            { DbExpressionKind.GreaterThan, " > " }, { DbExpressionKind.GreaterThanOrEquals, " >= " },
-            { DbExpressionKind.And, " AND " }, { DbExpressionKind.Or, " OR " },
+            { DbExpressionKind.Equals, " = " }, { DbExpressionKind.And, " AND " }, { DbExpressionKind.Or, " OR " },
         };
 
         readonly NpgsqlCommand command = new NpgsqlCommand();
@@ -24,7 +21,7 @@ namespace Ef4Npgsql {
         sealed class Select {
             public string Columns = "*", From, Where, OrderBy, Limit, Offset;
 
-            public bool IsPlain { get { return Columns == "*" && Where == null && OrderBy == null && Limit == null && Offset == null; } }
+            public bool IsShaped { get { return Columns != "*" || OrderBy != null || Limit != null || Offset != null; } }
 
             public override string ToString() {
                 return "SELECT " + Columns + " FROM " + From + (Where == null ? "" : " WHERE " + Where) + (OrderBy == null ? "" : " ORDER BY " + OrderBy)
@@ -77,19 +74,19 @@ namespace Ef4Npgsql {
                     return new Select { From = Quote(((DbScanExpression)expression).Target.Name) };
                 case DbExpressionKind.Filter: {
                     var filter = (DbFilterExpression)expression;
-                    var select = Open(filter.Input.Expression, s => !s.IsPlain);
+                    var select = Open(filter.Input.Expression, s => s.IsShaped || s.Where != null);
                     select.Where = Scalar(filter.Predicate);
                     return select;
                 }
                 case DbExpressionKind.Sort: {
                     var sort = (DbSortExpression)expression;
-                    var select = Open(sort.Input.Expression, s => s.Columns != "*" || s.OrderBy != null || s.Limit != null || s.Offset != null);
+                    var select = Open(sort.Input.Expression, s => s.IsShaped);
                     select.OrderBy = OrderBy(sort.SortOrder);
                     return select;
                 }
                 case DbExpressionKind.Skip: {
                     var skip = (DbSkipExpression)expression;
-                    var select = Open(skip.Input.Expression, s => s.Columns != "*" || s.OrderBy != null || s.Limit != null || s.Offset != null);
+                    var select = Open(skip.Input.Expression, s => s.IsShaped);
                     select.OrderBy = OrderBy(skip.SortOrder);
                     select.Offset = Scalar(skip.Count);
                     return select;
@@ -111,7 +108,7 @@ namespace Ef4Npgsql {
                     if (groupBy.Keys.Count > 0) {
                         throw new NotSupportedException("GroupBy with keys");
                     }
-                    var select = Open(groupBy.Input.Expression, s => s.Columns != "*" || s.OrderBy != null || s.Limit != null || s.Offset != null);
+                    var select = Open(groupBy.Input.Expression, s => s.IsShaped);
                     var row = (RowType)((CollectionType)groupBy.ResultType.EdmType).TypeUsage.EdmType;
                     select.Columns = string.Join(", ", groupBy.Aggregates.Select((a, i) => Aggregate(a) + " AS " + Quote(row.Properties[i].Name)));
                     return select;
