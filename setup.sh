@@ -15,5 +15,5 @@ SELECT format('CREATE ROLE %I LOGIN', :'role') WHERE NOT EXISTS (SELECT FROM pg_
 ALTER ROLE :"role" PASSWORD :'password';
 SELECT format('CREATE DATABASE %I OWNER %I', d, :'role') FROM unnest(ARRAY['mymvc1', 'mymvc2']) AS d WHERE NOT EXISTS (SELECT FROM pg_database WHERE datname = d) \gexec
 SQL
-PGPASSWORD=$PASSWORD psql -q -v ON_ERROR_STOP=1 -h localhost -U $ROLE -d mymvc1 -f 001_mymvcModels/src/Model1.sql
-PGPASSWORD=$PASSWORD psql -q -v ON_ERROR_STOP=1 -h localhost -U $ROLE -d mymvc2 -f 002_mymvcModels/src/mymvcModel.sql
+PGPASSWORD=$PASSWORD psql -q -v ON_ERROR_STOP=1 -h localhost -U $ROLE -d mymvc1 -f Model1/Models/Model1.sql
+PGPASSWORD=$PASSWORD psql -q -v ON_ERROR_STOP=1 -h localhost -U $ROLE -d mymvc2 -f mymvcModel/Models/mymvcModel.sql

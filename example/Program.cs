@@ -1,22 +1,22 @@
-extern alias model1;
-extern alias model2;
+extern alias Model1;
+extern alias mymvcModel;
 using System;
 using System.Configuration;
 using System.Data;
 using System.Data.EntityClient;
 using System.Linq;
-using V1 = model1::mymvc.Models;
-using V2 = model2::mymvc.Models;
+using V1 = Model1::mymvc.Models;
+using V2 = mymvcModel::mymvc.Models;
 
 // Does each job of both mymvc models once, on data that it makes, and prints what came back.
 static class Program {
     static void Main() {
         Model1();
-        Model2();
+        MymvcModel();
     }
 
     static void Model1() {
-        Console.WriteLine("001_mymvcModels: UserEntities");
+        Console.WriteLine("Model1: UserEntities");
         string name = "alice" + DateTime.Now.Ticks, connectionString = ConfigurationManager.ConnectionStrings["UserEntities"].ConnectionString;
         int firstId, secondId;
         using (var db = new V1.UserEntities()) {
@@ -62,8 +62,8 @@ static class Program {
         }
     }
 
-    static void Model2() {
-        Console.WriteLine("002_mymvcModels: userEntities3");
+    static void MymvcModel() {
+        Console.WriteLine("mymvcModel: userEntities3");
         string name = "bob" + DateTime.Now.Ticks, connectionString = ConfigurationManager.ConnectionStrings["userEntities3"].ConnectionString;
         int firstId, secondId;
         using (var db = new V2.userEntities3()) {

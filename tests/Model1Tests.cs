@@ -1,13 +1,13 @@
-extern alias model1;
+extern alias Model1;
 using System;
 using System.Configuration;
 using System.Data;
 using System.Data.EntityClient;
 using System.Linq;
-using model1::mymvc.Models;
+using Model1::mymvc.Models;
 using Xunit;
 
-// The jobs of UserEntities (001_mymvcModels) against PostgreSQL.
+// The jobs of UserEntities (Model1) against PostgreSQL.
 public class Model1Tests {
     static readonly string ConnectionString = ConfigurationManager.ConnectionStrings["UserEntities"].ConnectionString;
 

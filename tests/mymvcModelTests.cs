@@ -1,14 +1,14 @@
-extern alias model2;
+extern alias mymvcModel;
 using System;
 using System.Configuration;
 using System.Data;
 using System.Data.EntityClient;
 using System.Linq;
-using model2::mymvc.Models;
+using mymvcModel::mymvc.Models;
 using Xunit;
 
-// The jobs of userEntities3 (002_mymvcModels) against PostgreSQL.
-public class Model2Tests {
+// The jobs of userEntities3 (mymvcModel) against PostgreSQL.
+public class mymvcModelTests {
     static readonly string ConnectionString = ConfigurationManager.ConnectionStrings["userEntities3"].ConnectionString;
 
     // A new user with two entries: the first added by user_id, the later one through the users navigation property.
